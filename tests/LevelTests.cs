@@ -1,0 +1,57 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class LevelTests
+{
+	[Fact]
+	public void LeavingALevelRestartsItOrLoadsTheMenuAtItsMainPanelOrAtLevelSelection () {
+		GameManager game = Play.Level ("Stag", 1, "Desert");
+		game.Restart ();
+		EngineHost.Frame ();
+		Assert.False (game);
+		Assert.Equal (2, Application.loadedLevel);
+
+		game = Object.FindObjectsOfType<GameManager> () [0];
+		game.Menu ();
+		EngineHost.Frame ();
+		Assert.Equal (0, Application.loadedLevel);
+		Assert.True (Play.Named ("MenuPanel") [0].activeSelf);
+
+		game = Play.Level ("Stag", 1, "Desert");
+		game.Next ();
+		EngineHost.Frame ();
+		Assert.Equal (0, Application.loadedLevel);
+		Assert.True (Play.Named ("LevelSelectionPanel") [0].activeSelf);
+		Assert.False (Play.Named ("MenuPanel") [0].activeSelf);
+	}
+
+	[Fact]
+	public void FloatingTextsRiseGrowThreePointsAFrameAndGoAfterTwoSeconds () {
+		Play.Level ("Zebra", 1);
+		Play.Named ("Zebra(Clone)") [0].SendMessage ("BodyDeath");
+		EngineHost.Frame ();
+		TextMesh[] texts = { Play.Named ("ShotText(Clone)") [0].GetComponent<TextMesh> (), Play.Named ("ScoreText(Clone)") [0].GetComponent<TextMesh> () };
+		float[] heights = texts.Select (t => t.transform.position.y).ToArray ();
+		int[] sizes = texts.Select (t => t.fontSize).ToArray ();
+		EngineHost.Frame ();
+		for (int i = 0; i < 2; i++) {
+			Assert.True (texts [i].transform.position.y > heights [i]);
+			Assert.Equal (sizes [i] + 3, texts [i].fontSize);
+		}
+		Play.Run (1.5f);
+		Assert.True (texts [0] && texts [1]);
+		Play.Run (0.6f);
+		Assert.False (texts [0] || texts [1]);
+	}
+
+	[Fact]
+	public void GizmoMarkersDrawAYellowOrRedSphereOfRadiusOneAtTheirObject () {
+		Play.Level ("Zebra", 1);
+		Gizmos.Drawn.Clear ();
+		GameObject w1 = GameObject.Find ("W1"), p1 = GameObject.Find ("P1");
+		w1.SendMessage ("OnDrawGizmos");
+		p1.SendMessage ("OnDrawGizmos");
+		Assert.Equal (new[] { (Color.yellow, w1.transform.position, 1f), (Color.red, p1.transform.position, 1f) }, Gizmos.Drawn);
+	}
+}
