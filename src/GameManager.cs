@@ -193,9 +193,12 @@ public class GameManager : MonoBehaviour {
 			ScoreDisplay ();
 			TimerF ();
 			// The slider stops updating once it reaches zero, so it never shows a later rise in
-			// hit points.
+			// hit points, and the frame it reaches zero starts the game over once.
 			if (HealthSlider.value > 0) {
 				Health ();
+				if (HealthSlider.value <= 0) {
+					StartCoroutine("GameOver");
+				}
 			}
 
 			// The win check runs every frame until the panel changes, and the panel only changes

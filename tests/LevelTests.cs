@@ -27,6 +27,31 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void GameOverComesWhenTheTimerRunsOutOrThreeSecondsAfterThePlayerIsKilled () {
+		GameManager game = Play.Level ("Zebra", 1);
+		GameManager.Timer = 0.5f;
+		Play.Run (0.6f);
+		Assert.True (game.GameOverPanel.activeSelf);
+		Assert.False (game.GamePanel.activeSelf);
+		Assert.StartsWith ("HEAD SHOTS :", game.HeadShotTextGOver.text);
+		Assert.EndsWith (" 0", game.ScoretextGOver.text);
+
+		game = Play.Level ("Boar", 1);
+		Play.Named ("Boar(Clone)") [0].transform.position = GameObject.FindWithTag ("MainCamera").transform.position + new Vector3 (0, 0, 5);
+		for (int frame = 0; frame < 600 && game._FPSPlayer.hitPoints > 0; frame++)
+			EngineHost.Frame ();
+		EngineHost.Frame ();
+		Assert.Equal (0, game.HealthSlider.value);
+		Assert.False (game.PlayerWeapons.activeSelf);
+		Assert.Equal (game.RagdolSpawnPoint.transform.position, Play.Named ("PlayerRagdol(Clone)").Single ().transform.position);
+		Play.Run (2.9f);
+		Assert.False (game.GameOverPanel.activeSelf);
+		Play.Run (0.2f);
+		Assert.True (game.GameOverPanel.activeSelf);
+		Assert.True (GameManager.PlayerDeath);
+	}
+
+	[Fact]
 	public void FloatingTextsRiseGrowThreePointsAFrameAndGoAfterTwoSeconds () {
 		Play.Level ("Zebra", 1);
 		Play.Named ("Zebra(Clone)") [0].SendMessage ("BodyDeath");
