@@ -188,7 +188,9 @@ public static class Scenes
 		GameObject safe = Obj ("SafeRegion");
 		safe.AddComponent<BoxCollider> ();
 		safe.AddComponent<SafeRegion> ().SafeRegionText = Add<Text> ("SafeRegionText");
-		Add<CameraMove> ("OrbitCamera").target = player.transform;
+		CameraMove orbit = Add<CameraMove> ("OrbitCamera");
+		orbit.target = player.transform;
+		orbit.transform.eulerAngles = new Vector3 (30, 90, 0);
 
 		AudioManager sounds = Obj ("AnimalSounds").AddComponent<AudioManager> ();
 		sounds.Audio = sounds.gameObject.AddComponent<AudioSource> ();

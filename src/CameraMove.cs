@@ -44,7 +44,7 @@ public class CameraMove : MonoBehaviour
     private float m_orbitX = 0f;    // The current x-axis mouse position
     private float m_orbitY = 0f;    // The current y-axis mouse position
     /// <summary>
-    /// Starts at 0 and is eased toward orbitSettings.distance.
+    /// Starts at orbitSettings.distance (InitializeMouseOrbit) and is eased toward it.
     /// </summary>
     private float m_orbitDistance = 0f;    // The current distance to the target position
     #endregion
@@ -55,6 +55,7 @@ public class CameraMove : MonoBehaviour
     {
         // Set up the local variables
         m_transform = GetComponent<Transform>();
+        InitializeMouseOrbit();
     }
 
     void LateUpdate()

@@ -52,6 +52,27 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void OrbitCameraKeepsItsAnglesWithoutInputAndTurnsWithinItsLimitsWithIt () {
+		Play.Level ("Zebra", 1);
+		CameraMove orbit = Object.FindObjectsOfType<CameraMove> () [0];
+		float Distance () => Vector3.Distance (orbit.transform.position, orbit.target.position);
+		Assert.Equal (new Vector3 (30, 90, 0), orbit.transform.eulerAngles);
+		Assert.Equal (10.003f, Distance (), 3);
+
+		Input.Axes ["Mouse X"] = 1;
+		Input.Axes ["Mouse Y"] = -100;
+		Input.Axes ["Mouse ScrollWheel"] = 10;
+		EngineHost.Frame ();
+		Assert.Equal (new Vector3 (80, 95, 0), orbit.transform.eulerAngles);
+		Assert.Equal (5.006f, Distance (), 3);
+		Input.Axes ["Mouse Y"] = 100;
+		Input.Axes ["Mouse ScrollWheel"] = -10;
+		EngineHost.Frame ();
+		Assert.Equal (new Vector3 (340, 100, 0), orbit.transform.eulerAngles);
+		Assert.Equal (50.001f, Distance (), 3);
+	}
+
+	[Fact]
 	public void FloatingTextsRiseGrowThreePointsAFrameAndGoAfterTwoSeconds () {
 		Play.Level ("Zebra", 1);
 		Play.Named ("Zebra(Clone)") [0].SendMessage ("BodyDeath");
