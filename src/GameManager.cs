@@ -78,9 +78,8 @@ public class GameManager : MonoBehaviour {
 		PlayerDeath = false;
 		int rand = 0;
 		// Random.Range with int arguments excludes the upper bound, so with N spawn points the
-		// index runs 0..N-2 and the last point is never chosen; with one point the range is (0,0)
-		// and returns 0.
-		rand = Random.Range (0,PlayerSpawnpoint.Length-1);
+		// index runs 0..N-1 and every point can be chosen.
+		rand = Random.Range (0,PlayerSpawnpoint.Length);
 		Player.transform.position = PlayerSpawnpoint [rand].transform.position;
 		Player.transform.rotation = PlayerSpawnpoint [rand].transform.rotation;
 
@@ -229,11 +228,11 @@ public class GameManager : MonoBehaviour {
 		// Timer is static, so Start must reset it for each level before Update counts down.
 		Timer -= Time.deltaTime;
 		float Minutes;
-		// Worked example: Timer 75.6 gives Minutes 1 and seconds round(15.6) = 16, shown as "1 :
-		// 16". Seconds are not zero-padded, and 59.6 rounds to 60.
+		// Worked example: Timer 75.6 gives Minutes 1 and seconds floor(15.6) = 15, shown as "1 :
+		// 15". Seconds are not zero-padded, and 59.6 shows as "0 : 59".
 		Minutes = Mathf.Floor (Timer / 60);
 		float seconds;
-		seconds = Mathf.RoundToInt (Timer % 60);
+		seconds = Mathf.Floor (Timer % 60);
 
 		Timertext.text = Minutes + " : " + seconds;
 	}

@@ -5,6 +5,59 @@ using Xunit;
 public class LevelTests
 {
 	[Fact]
+	public void LevelStartClearsTheCountersSpawnsTheSavedAnimalAndPlacesThePlayerAtASpawnPoint () {
+		GameManager.HeadShots = GameManager.BodyShots = GameManager.AnimalKilled = 3;
+		GameManager.PlayerDeath = true;
+		GameManager game = null;
+		string log = Play.Log (() => game = Play.Level ("Bear", 2, "Desert"));
+		Assert.Contains ("LevelNo2ofBear", log);
+		Assert.Equal (new[] { 0, 0, 0 }, new[] { GameManager.HeadShots, GameManager.BodyShots, GameManager.AnimalKilled });
+		Assert.False (GameManager.PlayerDeath);
+		Assert.Same (game.Bear, game.AnimalToBeSpawned);
+		Assert.Equal (2, Play.Named ("Bear(Clone)").Length);
+
+		var starts = Enumerable.Range (0, 30).Select (i => Play.Level ("Zebra", 1).Player.transform.position).Distinct ();
+		Assert.Equal (game.PlayerSpawnpoint.Select (p => p.transform.position).OrderBy (p => p.x), starts.OrderBy (p => p.x));
+	}
+
+	[Theory]
+	[InlineData (1, 70, 1, 0, 0, false)]
+	[InlineData (2, 60, 2, 0, 0, false)]
+	[InlineData (3, 60, 3, 0, 0, false)]
+	[InlineData (4, 80, 3, 2, 0, false)]
+	[InlineData (5, 80, 4, 0, 2, false)]
+	[InlineData (6, 80, 5, 2, 2, false)]
+	[InlineData (7, 100, 6, 2, 2, false)]
+	[InlineData (8, 100, 7, 0, 0, true)]
+	[InlineData (9, 80, 6, 2, 2, true)]
+	[InlineData (10, 100, 8, 2, 2, true)]
+	public void EachLevelSetsItsTimerAndSpawnsItsAnimals (int level, float timer, int total, int goats, int cows, bool crow) {
+		GameManager game = Play.Level ("Stag", level, "Desert");
+		Assert.Equal (timer, GameManager.Timer, 0);
+		Assert.Equal (total, game.TotalAnimal);
+		Assert.Equal (total, Play.Named ("Stag(Clone)").Length);
+		Assert.Equal (goats, Play.Named ("Goat(Clone)").Length);
+		Assert.Equal (cows, Play.Named ("Cow(Clone)").Length);
+		Assert.Equal (crow, game.Crow.activeSelf);
+	}
+
+	[Fact]
+	public void HudShowsScoreKillsTheTimerCountingDownInGameTimeAndHealth () {
+		GameManager game = Play.Level ("Zebra", 2);
+		Play.Named ("Zebra(Clone)") [0].SendMessage ("HedDeath");
+		game._FPSPlayer.ApplyDamage (30);
+		GameManager.Timer = 76.6f;
+		Play.Run (1);
+		Assert.Equal ("20", game.Scoretext.text);
+		Assert.Equal ("1 / 2", game.AnimalRemanText.text);
+		Assert.Equal ("1 : 15", game.Timertext.text);
+		Assert.Equal (70, game.HealthSlider.value);
+		GameManager.Timer = 60.6f;
+		Play.Run (1);
+		Assert.Equal ("0 : 59", game.Timertext.text);
+	}
+
+	[Fact]
 	public void LeavingALevelRestartsItOrLoadsTheMenuAtItsMainPanelOrAtLevelSelection () {
 		GameManager game = Play.Level ("Stag", 1, "Desert");
 		game.Restart ();
