@@ -86,10 +86,10 @@ public class GunSelection : MonoBehaviour
 			{
 				MenuManager.Forbidden=true;
 			}
-			ShortGDes();
+			M1911Des();
 			// The stored "GUN" string is also used in the warning text and is logged as a screen
 			// name when a level starts.
-			PlayerPrefs.SetString ("GUN", "SHORTGUN");
+			PlayerPrefs.SetString ("GUN", "M1911");
 			PlayerPrefs.SetInt ("G", 0);
 			Anim.Play ("GunMov");
 			ShortGun.SetActive (true);
