@@ -150,4 +150,101 @@ public class MenuTests
 		menu.Permission ();
 		Assert.Equal (new[] { "LevelSelectionPanel" }, Shown (menu));
 	}
+
+	[Fact]
+	public void LevelGridShowsEachUnlockedLevelWithoutItsLock () {
+		Play.Fresh ();
+		PlayerPrefs.SetInt ("ZL2", 1);
+		PlayerPrefs.SetInt ("BORL3", 1);
+		PlayerPrefs.SetInt ("BRL10", 1);
+		PlayerPrefs.SetInt ("STL5", 1);
+		LevelSelection levels = Play.Scene<LevelSelection> ("Menu");
+		int[] Open (GameObject[] level, GameObject[] locks) => Enumerable.Range (2, 9).Where (n => level [n - 1].activeSelf && !locks [n - 2].activeSelf).ToArray ();
+		Assert.Equal (new[] { 2 }, Open (levels.ZebraLevel, levels.ZebraLock));
+		Assert.Equal (new[] { 3 }, Open (levels.BoarLevel, levels.BoarLock));
+		Assert.Equal (new[] { 10 }, Open (levels.BearLevel, levels.BearLock));
+		Assert.Equal (new[] { 5 }, Open (levels.StagLevel, levels.StagLock));
+		Assert.Equal (32, new[] { levels.ZebraLock, levels.BoarLock, levels.BearLock, levels.StagLock }.SelectMany (l => l).Count (l => l.activeSelf));
+	}
+
+	[Fact]
+	public void SelectingALevelAsksForAnAdLogsTheChoiceAndLoadsTheAnimalsMap () {
+		MenuManager menu = Menu ();
+		menu.GetComponent<AnimalSelection> ().SelectAnimal ("Stag");
+		menu.GetComponent<GunSelection> ().GunSelect (3);
+		string log = Play.Log (() => menu.GetComponent<LevelSelection> ().SelectLevel (4));
+		Assert.Equal (new[] { "Ad asked for, none shown: ShowInterstitial", "Analytics screen: AK47", "Analytics screen: Stag" }, log.Trim ().Split ('\n'));
+		Assert.Equal (new[] { "LoadingPanel" }, Shown (menu));
+		Assert.Equal (4, LevelSelection.Levelno);
+		EngineHost.Frame ();
+		Assert.Equal (2, Application.loadedLevel);
+
+		menu = Menu ();
+		menu.GetComponent<LevelSelection> ().SelectLevel (11);
+		EngineHost.Frame ();
+		Assert.True (menu);
+		Assert.Equal (4, LevelSelection.Levelno);
+		menu.GetComponent<AnimalSelection> ().GoForHunt ();
+		EngineHost.Frame ();
+		Assert.Equal (1, Application.loadedLevel);
+		Menu ().GetComponent<GunSelection> ().GoForHunt ();
+		EngineHost.Frame ();
+		Assert.Equal (1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void SettingsLoadAppliesAndSavesVolumesAndSensitivity () {
+		Play.Fresh ();
+		PlayerPrefs.SetFloat ("CurVol", 0.3f);
+		PlayerPrefs.SetFloat ("Sound", 0.6f);
+		VolumeControl settings = Play.Scene<VolumeControl> ("Menu");
+		AudioSource music = settings.GetComponent<AudioSource> ();
+		Assert.True (music.isPlaying);
+		Assert.Equal (new[] { 0.3f, 0.3f, 0.6f, 0.6f, 5, 5 }, new[] { settings.slider.value, music.volume, settings.soundSlider.value, AudioListener.volume, settings.sensitivity.value, SmoothMouseLook.smoothSpeed });
+
+		settings.slider.value = 0.8f;
+		settings.sensitivity.value = 8;
+		EngineHost.Frame ();
+		Assert.Equal (new[] { 0.8f, 0.8f, 8, 8 }, new[] { music.volume, PlayerPrefs.GetFloat ("CurVol"), SmoothMouseLook.smoothSpeed, PlayerPrefs.GetFloat ("Sensitivity") });
+
+		AudioListener.volume = 0.1f;
+		SmoothMouseLook.smoothSpeed = 2;
+		Application.Quit ();
+		Assert.Equal (new[] { 0.1f, 2 }, new[] { PlayerPrefs.GetFloat ("Sound"), PlayerPrefs.GetFloat ("Sensitivity") });
+	}
+
+	[Fact]
+	public void TextTyperAddsOneLetterEveryLetterPauseOfGameTime () {
+		Menu ();
+		TextTyper typer = Object.FindObjectsOfType<TextTyper> () [0];
+		Assert.Equal ("A", typer.textComp.text);
+		Play.Run (0.52f);
+		Assert.Equal ("AI", typer.textComp.text);
+		Time.timeScale = 0;
+		Play.Run (1);
+		Assert.Equal ("AI", typer.textComp.text);
+		Time.timeScale = 1;
+		Play.Run (8);
+		Assert.Equal (typer.message, typer.textComp.text);
+	}
+
+	[Fact]
+	public void StoreLinksOpenTheirAddressesAdsReachTheAdServiceAndRemoveAdsHidesItsButton () {
+		MenuManager menu = Menu ();
+		menu.MoreGames ();
+		Assert.Contains ("store/apps/developer", Application.OpenedURL);
+		Assert.Contains ("Admobfn", Play.Log (menu.Admob));
+		Assert.Contains ("HeyzapUnityAdmobfn", Play.Log (menu.HeyzapUnityAdmob));
+		EngineHost.Frame ();
+		Assert.True (menu.RemoveAdsButton.activeSelf);
+		PlayerPrefs.SetInt ("Removeads", 1);
+		EngineHost.Frame ();
+		Assert.False (menu.RemoveAdsButton.activeSelf);
+
+		GameManager game = Play.Level ("Zebra", 1);
+		game.Rate ();
+		Assert.Contains ("store/apps/details", Application.OpenedURL);
+		Assert.Contains ("HeyzapUnityAdmobfn", Play.Log (game.HeyZap));
+		Assert.Contains ("LevelClear", Play.Log (game.LevelClear));
+	}
 }
