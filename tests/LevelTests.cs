@@ -153,4 +153,102 @@ public class LevelTests
 		p1.SendMessage ("OnDrawGizmos");
 		Assert.Equal (new[] { (Color.yellow, w1.transform.position, 1f), (Color.red, p1.transform.position, 1f) }, Gizmos.Drawn);
 	}
+
+	[Fact]
+	public void AllTargetsKilledInTimeCompleteTheLevelThreeSecondsLaterAndUnlockTheNext () {
+		GameManager game = Play.Level ("Zebra", 2);
+		GameObject[] zebras = Play.Named ("Zebra(Clone)");
+		zebras [0].SendMessage ("HedDeath");
+		zebras [1].SendMessage ("BodyDeath");
+		Play.Run (2.9f);
+		Assert.False (game.CompletePanel.activeSelf);
+		Play.Run (0.2f);
+		Assert.True (game.CompletePanel.activeSelf && game.Reviewpanel.activeSelf);
+		Assert.False (game.GamePanel.activeSelf);
+		Assert.Same (game.LevelCompleteSound, game.Audio.LastOneShot);
+		Assert.Equal (1, PlayerPrefs.GetInt ("ZL3"));
+		Assert.Equal ("HEAD SHOTS :            1", game.HeadShotTextLComplte.text);
+		Assert.Equal ("BODY SHOTS :            1", game.BodyShottextLComplete.text);
+		Assert.Equal ("YOUR SCORE :            30", game.ScoreTextLComlete.text);
+		game.Audio.LastOneShot = null;
+		Play.Run (3);
+		Assert.Null (game.Audio.LastOneShot);
+	}
+
+	[Theory]
+	[InlineData ("Zebra", "ZL10")]
+	[InlineData ("Boar", "BORL10")]
+	[InlineData ("Bear", "BRL10")]
+	[InlineData ("Stag", "STL10")]
+	public void CompletingAnOddLevelUnlocksTheAnimalsNextWithoutTheReviewPanel (string animal, string key) {
+		GameManager game = Play.Level (animal, 9);
+		game.GamePanelSelect ("CompletePanel");
+		Assert.Equal (1, PlayerPrefs.GetInt (key));
+		Assert.False (game.Reviewpanel.activeSelf);
+	}
+
+	[Fact]
+	public void PauseStopsTheMusicAndGameTimeAndResumeBringsThemBack () {
+		GameManager game = Play.Level ("Zebra", 1);
+		Transform zebra = Play.Named ("Zebra(Clone)") [0].transform;
+		game.Audio.Play ();
+		Assert.Contains ("LevelPauseddd", Play.Log (() => game.GamePanelSelect ("PausePanel")));
+		Assert.True (game.PausePanel.activeSelf && !game.GamePanel.activeSelf);
+		Assert.False (game.Audio.isPlaying);
+		Assert.Equal (0, Time.timeScale);
+		Vector3 at = zebra.position;
+		Play.Run (1);
+		Assert.Equal (at, zebra.position);
+
+		game.Resume ();
+		Assert.True (game.GamePanel.activeSelf && !game.PausePanel.activeSelf);
+		Assert.True (game.Audio.isPlaying);
+		float timer = GameManager.Timer;
+		Play.Run (1);
+		Assert.Equal (timer - 1, GameManager.Timer, 2);
+	}
+
+	[Theory]
+	[InlineData ("AK47", 3, 5)]
+	[InlineData ("AK47", 0, 2)]
+	public void WeaponInHandIsTheSlotTwoAboveTheFirstMatchingBranch (string gun, int g, int slot) {
+		Play.Fresh ();
+		PlayerPrefs.SetString ("Animal", "Zebra");
+		PlayerPrefs.SetString ("GUN", gun);
+		PlayerPrefs.SetInt ("G", g);
+		LevelSelection.Levelno = 1;
+		PlayerWeapons weapons = Play.Scene<PlayerWeapons> ("Jungle");
+		Assert.Equal (slot, weapons.firstWeapon);
+		Assert.Equal (new[] { weapons.weaponOrder [slot] }, weapons.weaponOrder.Where (w => w.activeSelf));
+		Assert.True (weapons.weaponOrder [slot].GetComponent<WeaponBehavior> ().haveWeapon);
+	}
+
+	[Fact]
+	public void SafeRegionTextShowsWhileThePlayerTouchesIt () {
+		Play.Level ("Zebra", 1);
+		SafeRegion safe = Object.FindObjectsOfType<SafeRegion> () [0];
+		Assert.False (safe.SafeRegionText.enabled);
+		safe.gameObject.SendMessage ("OnCollisionEnter", new Collision (Play.Named ("Zebra(Clone)") [0]));
+		Assert.False (safe.SafeRegionText.enabled);
+		safe.gameObject.SendMessage ("OnCollisionEnter", new Collision (GameObject.FindWithTag ("Player")));
+		Assert.True (safe.SafeRegionText.enabled);
+		safe.gameObject.SendMessage ("OnCollisionExit", new Collision (GameObject.FindWithTag ("Player")));
+		Assert.False (safe.SafeRegionText.enabled);
+	}
+
+	[Fact]
+	public void AnimalSoundsStartAndPickAttackThenRunThenWalk () {
+		Play.Level ("Boar", 1);
+		AudioManager sounds = Object.FindObjectsOfType<AudioManager> () [0];
+		Assert.True (sounds.Audio.isPlaying);
+		sounds.Walk = true;
+		sounds.AnimalSounds ();
+		Assert.Same (sounds.WalkSound, sounds.Audio.clip);
+		sounds.Run = true;
+		sounds.AnimalSounds ();
+		Assert.Same (sounds.RunSound, sounds.Audio.clip);
+		sounds.Attack = true;
+		sounds.AnimalSounds ();
+		Assert.Same (sounds.AttackSound, sounds.Audio.clip);
+	}
 }
