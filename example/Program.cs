@@ -1,12 +1,12 @@
 // The start: plays the engine's part for one hunt. It builds the scenes, runs frames, and clicks
 // and shoots as the player and the weapon asset would, printing what the screens show.
-// dotnet run --project example -- <Animal> <weapon 0..6> <level 1..10>
+// dotnet run --project example -- <Zebra|Boar|Bear|Stag> <weapon 0..6> <level 1..10>
 using System;
 using System.Linq;
 using UnityEngine;
 
 if (args.Length != 3) {
-	Console.WriteLine ("usage: dotnet run --project example -- <Animal> <weapon 0..6> <level 1..10>");
+	Console.WriteLine ("usage: dotnet run --project example -- <Zebra|Boar|Bear|Stag> <weapon 0..6> <level 1..10>");
 	return 2;
 }
 string animal = args [0];
@@ -25,12 +25,16 @@ menu.Permission ();
 EngineHost.Frame ();
 if (menu.WarningText.enabled) {
 	Screen ("warning: " + menu.WarningText.text);
-	return 1;
+	return 0;
 }
 Screen ("permission given");
 
 menu.GetComponent<LevelSelection> ().SelectLevel (int.Parse (args [2]));
 EngineHost.Frame ();
+if (Application.loadedLevel == 0) {
+	Screen ("no level " + args [2] + " to load");
+	return 2;
+}
 EngineHost.Frame ();
 GameManager game = UnityEngine.Object.FindObjectsOfType<GameManager> () [0];
 Screen ("map " + animal + " level " + LevelSelection.Levelno);
