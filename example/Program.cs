@@ -37,14 +37,14 @@ if (Application.loadedLevel == 0) {
 }
 EngineHost.Frame ();
 GameManager game = UnityEngine.Object.FindObjectsOfType<GameManager> () [0];
-Screen ("map " + animal + " level " + LevelSelection.Levelno);
-Hud ();
+Screen ("hunting " + animal + ", level " + LevelSelection.Levelno);
+Hud (game);
 
 foreach (GameObject prey in EngineHost.Objects.Where (o => o.name == game.AnimalToBeSpawned.name + "(Clone)").ToList ())
 	prey.SendMessage ("HedDeath");
 EngineHost.Frame ();
 Screen ("all shot in the head");
-Hud ();
+Hud (game);
 while (!game.CompletePanel.activeSelf && !game.GameOverPanel.activeSelf)
 	EngineHost.Frame ();
 Screen ("end of the hunt");
@@ -64,10 +64,9 @@ return 0;
 // What the screen shows: the scene and the panels that are up.
 static void Screen (string step) {
 	string panels = string.Join (", ", EngineHost.Objects.Where (o => o.activeSelf && o.name.EndsWith ("panel", StringComparison.OrdinalIgnoreCase)).Select (o => o.name));
-	Console.WriteLine ("[" + new[] { "Menu", "Jungle", "Desert" } [Application.loadedLevel] + "] " + step + " | " + panels);
+	Console.WriteLine ("[" + Application.loadedLevelName + "] " + step + " | " + panels);
 }
 
-static void Hud () {
-	GameManager game = UnityEngine.Object.FindObjectsOfType<GameManager> () [0];
+static void Hud (GameManager game) {
 	Console.WriteLine ("  time " + game.Timertext.text + "  score " + game.Scoretext.text + "  killed " + game.AnimalRemanText.text);
 }

@@ -163,6 +163,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int loadedLevel { get; internal set; }
+		public static string loadedLevelName { get { return EngineHost.SceneName (loadedLevel); } }
 		public static string OpenedURL;
 		public static bool HasQuit;
 
@@ -246,10 +247,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random Source = new System.Random ();
-
-		public static void InitState (int seed) {
-			Source = new System.Random (seed);
-		}
 
 		/// <summary>
 		/// The int form leaves out max.

@@ -29,10 +29,6 @@ namespace UnityEngine
 			float distance = way.magnitude;
 			return distance <= maxDistanceDelta || distance == 0 ? target : current + way * (maxDistanceDelta / distance);
 		}
-
-		public override string ToString () {
-			return string.Format ("({0:F1}, {1:F1}, {2:F1})", x, y, z);
-		}
 	}
 
 	public struct Quaternion
@@ -133,7 +129,6 @@ namespace UnityEngine
 		public const float Deg2Rad = (float)(Math.PI / 180);
 
 		public static float Floor (float f) { return (float)Math.Floor (f); }
-		public static int RoundToInt (float f) { return (int)Math.Round (f); }
 		public static float Clamp (float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 
 		public static float Lerp (float a, float b, float t) {
