@@ -2,7 +2,9 @@
 // inspector wiring that the scripts of each scene need, with blank placeholders for the art and
 // the sound. Build order: Menu 0, Jungle 1, Desert 2.
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -132,12 +134,12 @@ public static class Scenes
 		TextMesh shotText = FloatingText<TextScript> ("ShotText");
 		TextMesh scoreText = FloatingText<ScoreText> ("ScoreText");
 		GameObject blood = EngineHost.Prefab ("BloodFX");
-		game.Zebra = Prey ("Zebra", shotText, scoreText, blood);
-		game.Stag = Prey ("Stag", shotText, scoreText, blood);
-		game.Boar = Attacker ("Boar", shotText, scoreText, blood);
-		game.Bear = Beast ("Bear", shotText, scoreText, blood);
-		game.Goat = Other ("Goat", shotText, scoreText, blood);
-		game.Cow = Other ("Cow", shotText, scoreText, blood);
+		game.Zebra = Animal<SurvivalAI> ("Zebra", shotText, scoreText, blood);
+		game.Stag = Animal<SurvivalAI> ("Stag", shotText, scoreText, blood);
+		game.Boar = Animal<AttackingAI> ("Boar", shotText, scoreText, blood);
+		game.Bear = Animal<AttackingBeastAI> ("Bear", shotText, scoreText, blood);
+		game.Goat = Animal<OtherAnimalAI> ("Goat", shotText, scoreText, blood);
+		game.Cow = Animal<OtherAnimalAI> ("Cow", shotText, scoreText, blood);
 		game.Crow = Obj ("Crow", false);
 
 		// The player starts near the middle; the animals spawn and wander far out, the goats and
@@ -215,81 +217,34 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// An animal prefab's parts: the body collider comes before the head collider, so
-	/// GetComponent finds the body's.
+	/// An animal prefab, wired as its inspector would be: each field of the AI takes the part, text
+	/// or effect of its name, and each sound field a clip of its own. The body collider comes before
+	/// the head collider, so GetComponent finds the body's.
 	/// </summary>
-	static GameObject Body (string name) {
+	static GameObject Animal<T> (string name, TextMesh shotText, TextMesh scoreText, GameObject blood) where T : MonoBehaviour, new() {
 		GameObject body = EngineHost.Prefab (name);
-		body.AddComponent<NavMeshAgent> ();
-		body.AddComponent<Animation> ();
-		body.AddComponent<AudioSource> ();
+		var parts = new Dictionary<string, object> {
+			["agent"] = body.AddComponent<NavMeshAgent> (),
+			["Anim"] = body.AddComponent<Animation> (),
+			["Audio"] = body.AddComponent<AudioSource> (),
+			["ShotText"] = shotText,
+			["ScoreText"] = scoreText,
+			["BloodFX"] = blood,
+		};
 		body.AddComponent<BoxCollider> ();
 		body.AddComponent<Rigidbody> ();
-		return body;
-	}
-
-	static GameObject Prey (string name, TextMesh shotText, TextMesh scoreText, GameObject blood) {
-		GameObject body = Body (name);
-		SurvivalAI ai = body.AddComponent<SurvivalAI> ();
-		ai.agent = body.GetComponent<NavMeshAgent> ();
-		ai.Anim = body.GetComponent<Animation> ();
-		ai.Audio = body.GetComponent<AudioSource> ();
-		ai.HeadCollider = body.AddComponent<BoxCollider> ();
-		ai.DeathSound = Clip (name + "Death");
-		ai.RunSound = Clip (name + "Run");
-		ai.IdleSound = Clip (name + "Idle");
-		ai.ShotText = shotText;
-		ai.ScoreText = scoreText;
-		ai.BloodFX = blood;
-		return body;
-	}
-
-	static GameObject Attacker (string name, TextMesh shotText, TextMesh scoreText, GameObject blood) {
-		GameObject body = Body (name);
-		AttackingAI ai = body.AddComponent<AttackingAI> ();
-		ai.agent = body.GetComponent<NavMeshAgent> ();
-		ai.Anim = body.GetComponent<Animation> ();
-		ai.Audio = body.GetComponent<AudioSource> ();
-		ai.HeadCollider = body.AddComponent<BoxCollider> ();
-		ai.DeathSound = Clip (name + "Death");
-		ai.RunSound = Clip (name + "Run");
-		ai.Attacksound = Clip (name + "Attack");
-		ai.IdleSound = Clip (name + "Idle");
-		ai.ShotText = shotText;
-		ai.ScoreText = scoreText;
-		ai.BloodFX = blood;
-		return body;
-	}
-
-	static GameObject Beast (string name, TextMesh shotText, TextMesh scoreText, GameObject blood) {
-		GameObject body = Body (name);
-		AttackingBeastAI ai = body.AddComponent<AttackingBeastAI> ();
-		ai.agent = body.GetComponent<NavMeshAgent> ();
-		ai.Anim = body.GetComponent<Animation> ();
-		ai.Audio = body.GetComponent<AudioSource> ();
-		ai.HeadCollider = body.AddComponent<BoxCollider> ();
-		ai.AnimalCam = body.AddComponent<Camera> ();
-		ai.AnimalCam.enabled = false;
-		ai.DeathSound = Clip (name + "Death");
-		ai.RunSound = Clip (name + "Run");
-		ai.AttackSound = Clip (name + "Attack");
-		ai.IdleSound = Clip (name + "Idle");
-		ai.ShotText = shotText;
-		ai.ScoreText = scoreText;
-		ai.BloodFX = blood;
-		return body;
-	}
-
-	static GameObject Other (string name, TextMesh shotText, TextMesh scoreText, GameObject blood) {
-		GameObject body = Body (name);
-		OtherAnimalAI ai = body.AddComponent<OtherAnimalAI> ();
-		ai.agent = body.GetComponent<NavMeshAgent> ();
-		ai.Anim = body.GetComponent<Animation> ();
-		ai.Audio = body.GetComponent<AudioSource> ();
-		ai.DeathSound = Clip (name + "Death");
-		ai.ShotText = shotText;
-		ai.ScoreText = scoreText;
-		ai.BloodFX = blood;
+		parts ["HeadCollider"] = body.AddComponent<BoxCollider> ();
+		if (typeof (T).GetField ("AnimalCam") != null) {
+			Camera own = body.AddComponent<Camera> ();
+			own.enabled = false;
+			parts ["AnimalCam"] = own;
+		}
+		T ai = body.AddComponent<T> ();
+		foreach (FieldInfo field in typeof (T).GetFields ())
+			if (parts.TryGetValue (field.Name, out object part))
+				field.SetValue (ai, part);
+			else if (field.FieldType == typeof (AudioClip))
+				field.SetValue (ai, Clip (name + field.Name));
 		return body;
 	}
 }
