@@ -77,7 +77,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Behaviours ())
 				if (b.Started && Live (b))
 					Send (b, "Update");
-			foreach (NavMeshAgent agent in Objects.Where (o => o.activeSelf).SelectMany (o => o.components.OfType<NavMeshAgent> ()).ToList ())
+			foreach (NavMeshAgent agent in Parts<NavMeshAgent> ())
 				agent.Step ();
 			foreach (Routine routine in Routines.ToList ())
 				if (routine.Owner.gameObject.Destroyed)
@@ -108,8 +108,15 @@ namespace UnityEngine
 			return b.enabled && b.gameObject.activeSelf && !b.Destroyed && !b.gameObject.Destroyed;
 		}
 
+		/// <summary>
+		/// The components of type T on the scene's active objects.
+		/// </summary>
+		internal static List<T> Parts<T> () {
+			return Objects.Where (o => o.activeSelf).SelectMany (o => o.components.OfType<T> ()).ToList ();
+		}
+
 		static List<MonoBehaviour> Behaviours () {
-			return Objects.Where (o => o.activeSelf).SelectMany (o => o.components.OfType<MonoBehaviour> ()).Where (b => b.enabled).ToList ();
+			return Parts<MonoBehaviour> ().Where (b => b.enabled).ToList ();
 		}
 
 		internal static void Send (MonoBehaviour b, string name, params object[] args) {

@@ -36,8 +36,11 @@ namespace UnityEngine
 			EngineHost.DestroyAt (obj, Time.time + t);
 		}
 
+		/// <summary>
+		/// As in Unity, only active objects are searched.
+		/// </summary>
 		public static T[] FindObjectsOfType<T> () where T : Component {
-			return EngineHost.Objects.SelectMany (o => o.components.OfType<T> ()).ToArray ();
+			return EngineHost.Parts<T> ().ToArray ();
 		}
 	}
 
