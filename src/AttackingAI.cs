@@ -46,8 +46,6 @@ public class AttackingAI : MonoBehaviour {
 		// animals back to wandering.
 		GameManager.OneDeath = false;
 
-		index = Random.Range (0, WayPoints.Length);
-
 		// Waypoints are found by name W1 to W20 and must exist and be active. GameObject.Find
 		// returns null otherwise.
 		WayPoints = new GameObject[20];
@@ -56,6 +54,7 @@ public class AttackingAI : MonoBehaviour {
 		{
 			WayPoints[a] = GameObject.Find ("W" + (a+1));
 		}
+		index = Random.Range (0, WayPoints.Length);
 
 	}
 

@@ -47,14 +47,13 @@ public class AttackingBeastAI : MonoBehaviour {
 		// Shared flag; any animal spawning clears it and sends all animals back to wandering.
 		GameManager.OneDeath = false;
 
-		index = Random.Range (0, WayPoints.Length);
-
 		WayPoints = new GameObject[20];
 
 		for (int a = 0; a <  WayPoints.Length;a ++) 
 		{
 			WayPoints[a] = GameObject.Find ("W" + (a+1));
 		}
+		index = Random.Range (0, WayPoints.Length);
 
 	}
 

@@ -35,7 +35,6 @@ public class OtherAnimalAI : MonoBehaviour
         AnimTime = Random.Range(10f, 20f);
             
 
-        index = Random.Range(0, WayPoints.Length);
         // Rebuilt from scene objects P1 to P7, replacing the inspector entries. Each must exist,
         // or Update hits a null.
         WayPoints = new GameObject[7];
@@ -43,6 +42,7 @@ public class OtherAnimalAI : MonoBehaviour
         {
           WayPoints[i] = GameObject.Find("P" + (i + 1));
         }
+        index = Random.Range(0, WayPoints.Length);
 
      
     }

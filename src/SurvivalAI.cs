@@ -38,7 +38,6 @@ public class SurvivalAI : MonoBehaviour
         // begin calm.
         GameManager.OneDeath = false;
 
-        index = Random.Range(0, WayPoints.Length);
         // Rebuilt from scene objects W1 to W20, replacing the inspector entries. Each must exist,
         // or Update hits a null.
         WayPoints = new GameObject[20];
@@ -46,6 +45,7 @@ public class SurvivalAI : MonoBehaviour
         {
             WayPoints[i] = GameObject.Find("W" + (i + 1));
         }
+        index = Random.Range(0, WayPoints.Length);
               
     }
 

@@ -31,6 +31,16 @@ public class AnimalTests
 
 	[Fact]
 	public void PreyWandersAndRestsRunsAfterAKillAndScoresTenForTheBodyAndTwentyForTheHead () {
+		Play.Fresh ();
+		PlayerPrefs.SetString ("Animal", "Zebra");
+		LevelSelection.Levelno = 10;
+		Play.Scene<GameManager> ("Jungle");
+		SurvivalAI[] herd = Object.FindObjectsOfType<SurvivalAI> ();
+		foreach (SurvivalAI zebra in herd)
+			zebra.WayPoints = new GameObject[100];
+		EngineHost.Frame ();
+		Assert.All (herd, zebra => Assert.InRange (zebra.index, 0, 19));
+
 		GameManager game = Play.Level ("Zebra", 2);
 		SurvivalAI[] zebras = Object.FindObjectsOfType<SurvivalAI> ();
 		Assert.True (zebras [0].Anim.IsPlaying ("Walk") && zebras [0].agent.speed == 2);
