@@ -61,6 +61,7 @@ public class GameManager : MonoBehaviour {
 	public AudioClip GameOverSound;
 
 	public bool togel;
+	bool Completing;
 
 
 	static Dictionary<string, int> Zebra_Sp;
@@ -200,11 +201,10 @@ public class GameManager : MonoBehaviour {
 				}
 			}
 
-			// The win check runs every frame until the panel changes, and the panel only changes
-			// after the coroutine's three-second wait, so Complete is started again on each of
-			// those frames; togel keeps the completion sound and the review panel to a single
-			// showing.
-			if ( AnimalKilled == TotalAnimal && Timer > 0 ) {
+			// The win check runs every frame until the panel changes, three seconds after the
+			// coroutine starts; Completing starts it only once.
+			if ( AnimalKilled == TotalAnimal && Timer > 0 && !Completing ) {
+				Completing = true;
 				StartCoroutine("Complete");
 			}else if ( Timer < 0) {
 				GamePanelSelect("GameOverPanel");
