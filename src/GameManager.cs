@@ -137,10 +137,8 @@ public class GameManager : MonoBehaviour {
 			}
 			Instantiate(Cow , OtherAnimalSpawnPoint[0].transform.position , OtherAnimalSpawnPoint[0].transform.rotation);
 			Instantiate(Cow , OtherAnimalSpawnPoint[1].transform.position , OtherAnimalSpawnPoint[1].transform.rotation);
-			// The position comes from point 2 but the rotation from point 0; the same pairing
-			// recurs in the later levels.
-			Instantiate(Goat , OtherAnimalSpawnPoint[2].transform.position, OtherAnimalSpawnPoint[0].transform.rotation);
-			Instantiate(Goat , OtherAnimalSpawnPoint[3].transform.position , OtherAnimalSpawnPoint[1].transform.rotation);
+			Instantiate(Goat , OtherAnimalSpawnPoint[2].transform.position, OtherAnimalSpawnPoint[2].transform.rotation);
+			Instantiate(Goat , OtherAnimalSpawnPoint[3].transform.position , OtherAnimalSpawnPoint[3].transform.rotation);
 			break;
 		case 7:
 			Timer = 100;
@@ -150,8 +148,8 @@ public class GameManager : MonoBehaviour {
 			}
 			Instantiate(Cow , OtherAnimalSpawnPoint[0].transform.position , OtherAnimalSpawnPoint[0].transform.rotation);
 			Instantiate(Cow , OtherAnimalSpawnPoint[1].transform.position , OtherAnimalSpawnPoint[1].transform.rotation);
-			Instantiate(Goat , OtherAnimalSpawnPoint[2].transform.position, OtherAnimalSpawnPoint[0].transform.rotation);
-			Instantiate(Goat , OtherAnimalSpawnPoint[3].transform.position , OtherAnimalSpawnPoint[1].transform.rotation);
+			Instantiate(Goat , OtherAnimalSpawnPoint[2].transform.position, OtherAnimalSpawnPoint[2].transform.rotation);
+			Instantiate(Goat , OtherAnimalSpawnPoint[3].transform.position , OtherAnimalSpawnPoint[3].transform.rotation);
 			break;
 		case 8:
 			Timer = 100;
@@ -169,8 +167,8 @@ public class GameManager : MonoBehaviour {
 			}
 			Instantiate(Cow , OtherAnimalSpawnPoint[0].transform.position , OtherAnimalSpawnPoint[0].transform.rotation);
 			Instantiate(Cow , OtherAnimalSpawnPoint[1].transform.position , OtherAnimalSpawnPoint[1].transform.rotation);
-			Instantiate(Goat , OtherAnimalSpawnPoint[2].transform.position, OtherAnimalSpawnPoint[0].transform.rotation);
-			Instantiate(Goat , OtherAnimalSpawnPoint[3].transform.position , OtherAnimalSpawnPoint[1].transform.rotation);
+			Instantiate(Goat , OtherAnimalSpawnPoint[2].transform.position, OtherAnimalSpawnPoint[2].transform.rotation);
+			Instantiate(Goat , OtherAnimalSpawnPoint[3].transform.position , OtherAnimalSpawnPoint[3].transform.rotation);
 			Crow.SetActive (true);
 			break;
 		case 10:
@@ -181,8 +179,8 @@ public class GameManager : MonoBehaviour {
 			}
 			Instantiate(Cow , OtherAnimalSpawnPoint[0].transform.position , OtherAnimalSpawnPoint[0].transform.rotation);
 			Instantiate(Cow , OtherAnimalSpawnPoint[1].transform.position , OtherAnimalSpawnPoint[1].transform.rotation);
-			Instantiate(Goat , OtherAnimalSpawnPoint[2].transform.position, OtherAnimalSpawnPoint[0].transform.rotation);
-			Instantiate(Goat , OtherAnimalSpawnPoint[3].transform.position , OtherAnimalSpawnPoint[1].transform.rotation);
+			Instantiate(Goat , OtherAnimalSpawnPoint[2].transform.position, OtherAnimalSpawnPoint[2].transform.rotation);
+			Instantiate(Goat , OtherAnimalSpawnPoint[3].transform.position , OtherAnimalSpawnPoint[3].transform.rotation);
 			Crow.SetActive (true);
 			break;
 		}
