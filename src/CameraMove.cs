@@ -98,13 +98,13 @@ public class CameraMove : MonoBehaviour
         orbitSettings.distance = Mathf.Clamp(orbitSettings.distance, orbitSettings.minDistance, orbitSettings.maxDistance);
 
         // Lerp the distance
-        m_orbitDistance = Mathf.Lerp(m_orbitDistance, orbitSettings.distance, orbitSettings.distanceDamping);
+        m_orbitDistance = Mathf.Lerp(m_orbitDistance, orbitSettings.distance, Time.deltaTime * orbitSettings.distanceDamping);
 
         // Set the rotation and position of the camera
-        m_transform.rotation = Quaternion.Slerp(m_transform.rotation, Quaternion.Euler(m_orbitY, m_orbitX, 0f), 2.0f * orbitSettings.orbitDamping);
-        // Lerp and Slerp clamp t to 0..1. With the default dampings (4, and 2 × 4 = 8), distance
-        // and rotation snap to their targets; only values under 1 smooth. The camera sits 0.25 up
-        // and m_orbitDistance behind the target.
+        m_transform.rotation = Quaternion.Slerp(m_transform.rotation, Quaternion.Euler(m_orbitY, m_orbitX, 0f), Time.deltaTime * 2.0f * orbitSettings.orbitDamping);
+        // Each frame moves distance and rotation toward their targets by deltaTime times the
+        // damping (4, and 2 × 4 = 8), so they ease in. The camera sits 0.25 up and
+        // m_orbitDistance behind the target.
         m_transform.position = target.position + (m_transform.rotation * new Vector3(0f, 0.25f, -m_orbitDistance));
     }
     #endregion

@@ -116,11 +116,16 @@ public class LevelTests
 		Input.Axes ["Mouse Y"] = -100;
 		Input.Axes ["Mouse ScrollWheel"] = 10;
 		EngineHost.Frame ();
+		Input.Axes.Clear ();
+		Play.Run (4);
 		Assert.Equal (new Vector3 (80, 95, 0), orbit.transform.eulerAngles);
 		Assert.Equal (5.006f, Distance (), 3);
+		Input.Axes ["Mouse X"] = 1;
 		Input.Axes ["Mouse Y"] = 100;
 		Input.Axes ["Mouse ScrollWheel"] = -10;
 		EngineHost.Frame ();
+		Input.Axes.Clear ();
+		Play.Run (4);
 		Assert.Equal (new Vector3 (340, 100, 0), orbit.transform.eulerAngles);
 		Assert.Equal (50.001f, Distance (), 3);
 	}
